@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Common
+{
+    /// <summary>
+    /// Parameterless callback with no return value.
+    /// </summary>
+    public delegate void Invokable();
+}

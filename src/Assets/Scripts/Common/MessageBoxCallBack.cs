@@ -1,0 +1,4 @@
+namespace Assets.Scripts.Common
+{
+    public delegate void MessageBoxCallBack(DialogResult dialogResult);
+}

@@ -1,0 +1,11 @@
+namespace Newtonsoft.Json
+{
+    /// <summary>
+    /// Default is 0, so unset settings use Default.
+    /// </summary>
+    public enum ConstructorHandling
+    {
+        Default,
+        AllowNonPublicDefaultConstructor
+    }
+}

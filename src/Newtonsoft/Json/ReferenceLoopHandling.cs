@@ -1,0 +1,12 @@
+namespace Newtonsoft.Json
+{
+    /// <summary>
+    /// Error is 0, so reference loops throw by default.
+    /// </summary>
+    public enum ReferenceLoopHandling
+    {
+        Error,
+        Ignore,
+        Serialize
+    }
+}

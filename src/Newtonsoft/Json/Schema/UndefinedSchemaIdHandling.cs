@@ -1,0 +1,12 @@
+namespace Newtonsoft.Json.Schema
+{
+    /// <summary>
+    /// None is 0 and the default value.
+    /// </summary>
+    public enum UndefinedSchemaIdHandling
+    {
+        None,
+        UseTypeName,
+        UseAssemblyQualifiedName
+    }
+}
