@@ -59,6 +59,7 @@ namespace Assets.Scripts.Game
 
             ShareButton.onClick.AddListener(() =>
             {
+                GameHelper.LaunchShare(GameObject.FindGameObjectWithTag(GlobalConstants.GameManagerTag).GetInterface<IGameManager>().LevelID);
             }
             );
 

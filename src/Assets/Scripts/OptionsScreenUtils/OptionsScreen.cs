@@ -56,14 +56,17 @@ namespace Assets.Scripts.OptionsScreenUtils
 
         public void LaunchTwitter()
         {
+            GameHelper.LaunchTwitter();
         }
 
         public void LaunchSupportEmail()
         {
+            GameHelper.LaunchSupportEmail();
         }
 
         public void LaunchMivoNix()
         {
+            GameHelper.LaunchDeveloperSite();
         }
 
         public void LaunchLevelsScreen()

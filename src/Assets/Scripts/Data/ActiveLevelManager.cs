@@ -1,0 +1,25 @@
+using System;
+
+namespace Assets.Scripts.Data
+{
+    class ActiveLevelManager
+    {
+        public static readonly ActiveLevelManager Instance = new ActiveLevelManager();
+
+        /// <summary>
+        /// The first level in the sequence not completed, or Guid.Empty when every level is.
+        /// </summary>
+        public Guid GetActiveLevel()
+        {
+            var playerData = PlayerManager.Instance.GetPlayerDataFromDisk();
+
+            foreach (var level in CachedLevelsData.Instance.LevelsData.LevelSequence)
+            {
+                if (!playerData.CompletedLevels.Contains(level))
+                    return level;
+            }
+
+            return Guid.Empty;
+        }
+    }
+}
