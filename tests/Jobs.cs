@@ -226,6 +226,7 @@ namespace Tests
             var borders = Array.FindAll(Show(), line => line.StartsWith("VisualBorders/Border(Clone): colour (0.18, 0.27, 0.45, 1)"));
             Assert.Equal(2, borders.Length);
             Assert.Contains("position (8.889, 0), scale (12.153, 10)", borders[0]);
+            Assert.Contains("position (-8.889, 0), scale (12.153, 10)", borders[1]);
 
             OnFirstLevel("--screen", "720x1280");
             Assert.False(Active("Border(Clone)"));

@@ -62,7 +62,7 @@ namespace Assets.Scripts.Game
                     {
                         size =
                             new Vector3(
-                                screenAreaWidth - GlobalConstants.PlayArea.min.x,
+                                screenAreaWidth - GlobalConstants.PlayArea.size.x,
                                 GlobalConstants.ScreenAreaInUnits.size.y)
                     };
 
