@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: the built-in components, assets and attributes that the game uses.
 using System;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -11,7 +10,7 @@ namespace UnityEngine
 
         public static Camera main
         {
-            get { return Host.ActiveObjects().Where(go => go.tag == "MainCamera").Select(go => go.GetComponent<Camera>()).FirstOrDefault(); }
+            get { return GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>(); }
         }
 
         public float aspect { get { return (float)Screen.width / Screen.height; } }
