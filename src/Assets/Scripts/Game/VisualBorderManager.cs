@@ -54,9 +54,9 @@ namespace Assets.Scripts.Game
 
                 }
                 {
-                    var rightBorder = Instantiate(VisualBorderPrefab);
-                    rightBorder.transform.SetParent(transform);
-                    rightBorder.color = visualBorderColor;
+                    var leftBorder = Instantiate(VisualBorderPrefab);
+                    leftBorder.transform.SetParent(transform);
+                    leftBorder.color = visualBorderColor;
 
                     var bounds = new Bounds()
                     {
@@ -66,10 +66,10 @@ namespace Assets.Scripts.Game
                                 GlobalConstants.ScreenAreaInUnits.size.y)
                     };
 
-                    rightBorder.transform.localScale = Helper.GetScaleForSize(bounds.size, rightBorder);
+                    leftBorder.transform.localScale = Helper.GetScaleForSize(bounds.size, leftBorder);
                     // Centred half a width to the left of PlayArea.min.x, so its right edge meets
                     // the play area.
-                    rightBorder.transform.position = new Vector3(
+                    leftBorder.transform.position = new Vector3(
                         GlobalConstants.PlayArea.min.x - bounds.size.x / 2,
                         GlobalConstants.ScreenAreaInUnits.center.y);
                 }
