@@ -35,10 +35,10 @@ namespace Assets.Scripts.Game
             _gameManager.StateChanged += (sender, args) => RefreshUIVisibility(true);
             RefreshUIVisibility(false);
 
-            _retryButton.onClick.AddListener(LaunchOptionsScreen);
+            _retryButton.onClick.AddListener(RetryLevel);
         }
 
-        private void LaunchOptionsScreen()
+        private void RetryLevel()
         {
             // IsContentVisible turns false as soon as Hide starts, so clicks during the fade-out
             // are ignored.
