@@ -69,10 +69,10 @@ namespace Assets.Scripts.Game
 
             // Subscribed in Awake so the panel is listening before the game can end; the panel
             // itself only appears when this event fires.
-            gameManager.OnGameOver += GameManagerOnOnGameOver;
+            gameManager.OnGameOver += GameManagerOnGameOver;
         }
 
-        private void GameManagerOnOnGameOver(object sender, GameOverEventArgs gameOverEventArgs)
+        private void GameManagerOnGameOver(object sender, GameOverEventArgs gameOverEventArgs)
         {
             Show(gameOverEventArgs.IsLevelPassed);
         }
