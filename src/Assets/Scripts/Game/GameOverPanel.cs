@@ -111,7 +111,7 @@ namespace Assets.Scripts.Game
                 Panel.GetComponent<Image>().color = LoseColor;
             }
             
-            Panel.gameObject.SetActive(true);
+            Panel.SetActive(true);
 
             var rectTransform = Panel.GetComponent<RectTransform>();
 
