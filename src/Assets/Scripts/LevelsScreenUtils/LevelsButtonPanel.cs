@@ -56,14 +56,14 @@ namespace Assets.Scripts.LevelsScreenUtils
 
                 // Copy of the loop index. Capturing i directly would give every button its final
                 // value, Count, which indexes past the end.
-                var i1 = i;
+                var levelIndex = i;
                 // The subscriber check runs on each click, so handlers attached after Awake still
                 // get the event.
                 levelButton.GetComponent<Button>().onClick.AddListener(() =>
                 {
                     //If we have attached an event listener, fire off the event
                     if (LevelButtonClicked != null)
-                        LevelButtonClicked(this, new LevelButtonClickEventArgs(levelButton, CachedLevelsData.Instance.LevelsData.LevelSequence[i1]));
+                        LevelButtonClicked(this, new LevelButtonClickEventArgs(levelButton, CachedLevelsData.Instance.LevelsData.LevelSequence[levelIndex]));
                 });
             }
         }
