@@ -74,8 +74,4 @@ namespace UnityEngine
     {
         public RangeAttribute(float min, float max) { }
     }
-
-    public static class Random
-    {
-    }
 }

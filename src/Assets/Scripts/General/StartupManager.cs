@@ -1,4 +1,3 @@
-using Assets.Scripts.Common;
 using Assets.Scripts.Data;
 using Assets.Scripts.Game;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Assets.Scripts.Data;
-using Assets.Scripts.Game;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
