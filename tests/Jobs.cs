@@ -10,7 +10,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-    /// <summary>One test a job of shared/DESIGN.md, through the example's scenes.</summary>
+    /// <summary>One test for each thing the game offers, through the example's scenes.</summary>
     public class Jobs
     {
         [Fact]

@@ -6,7 +6,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-    /// <summary>The rules that the jobs rest on: progress on disk, level order and level states.</summary>
+    /// <summary>The rules that the game rests on: progress on disk, level order and level states.</summary>
     public class Rules
     {
         [Fact]
