@@ -11,8 +11,14 @@ namespace Assets.Scripts.Data
         /// </summary>
         public Guid GetActiveLevel()
         {
-            var playerData = PlayerManager.Instance.GetPlayerDataFromDisk();
+            return GetActiveLevel(PlayerManager.Instance.GetPlayerDataFromDisk());
+        }
 
+        /// <summary>
+        /// The same, for progress already read from disk.
+        /// </summary>
+        public Guid GetActiveLevel(PlayerData playerData)
+        {
             foreach (var level in CachedLevelsData.Instance.LevelsData.LevelSequence)
             {
                 if (!playerData.CompletedLevels.Contains(level))

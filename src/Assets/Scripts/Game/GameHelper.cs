@@ -14,13 +14,14 @@ namespace Assets.Scripts.Game
         public static Dictionary<Guid, LevelState> GetAllLevelsState()
         {
             var playerData = PlayerManager.Instance.GetPlayerDataFromDisk();
+            var activeLevel = ActiveLevelManager.Instance.GetActiveLevel(playerData);
             var levelStates = new Dictionary<Guid, LevelState>();
 
             foreach (var level in CachedLevelsData.Instance.LevelsData.LevelSequence)
             {
                 if (playerData.CompletedLevels.Contains(level))
                     levelStates[level] = LevelState.Complete;
-                else if (!levelStates.ContainsValue(LevelState.Incomplete))
+                else if (level == activeLevel)
                     levelStates[level] = LevelState.Incomplete;
                 else
                     levelStates[level] = LevelState.Locked;
